@@ -200,7 +200,9 @@ namespace WindowsApplication1
 			this.dataGrid1.Location = new System.Drawing.Point(24, 80);
 			this.dataGrid1.Name = "dataGrid1";
 			this.dataGrid1.PreferredColumnWidth = 110;
-			this.dataGrid1.ReadOnly = true;
+			// Con Mono, una DataGrid de sólo lectura falla al llenarse o al recibir el foco vacía; la
+			// tabla no se puede editar por su estilo (FormatearDatagrid).
+			this.dataGrid1.ReadOnly = false;
 			this.dataGrid1.Size = new System.Drawing.Size(394, 144);
 			this.dataGrid1.TabIndex = 4;
 			// 
@@ -531,6 +533,7 @@ namespace WindowsApplication1
 			// MappingName must match the table name passed to Fill ("Subhito") for this style to
 			// apply to the grid.
 			myTableStyle.MappingName = "Subhito";
+			myTableStyle.ReadOnly = true;
 			//añadimos a TableStyles la instancia de Datagridtablestyle myTableStyle que acabamos de inicializar 
 			dataGrid1.TableStyles.Add(myTableStyle );
 			dataGrid1.TableStyles["Subhito"].GridColumnStyles["nombre"].Width=150;
@@ -621,19 +624,21 @@ namespace WindowsApplication1
 			bool encontrado = false;
 			
 			int codigoAsig = miAsig.VerCodigo();
-			miHito = new Hito(txtNombreHito.Text, codigoAsig);
+			// El hito nuevo no se guarda en miHito, que es el hito con el que trabaja el panel de
+			// subhitos.
+			Hito nuevoHito = new Hito(txtNombreHito.Text, codigoAsig);
 			for (int i=0; i<miListaHitos.NumHitos(); i++)
 			{
 				// Names are compared exactly and case-sensitively. A duplicate only shows a
 				// message, and nothing is added.
-				if (miHito.VerNombre()==miListaHitos[i].VerNombre())
+				if (nuevoHito.VerNombre()==miListaHitos[i].VerNombre())
 				{
 					encontrado=true;
 				}
 			}
 			if (!encontrado)
 			{
-				miListaHitos.AnadirHito(miHito);
+				miListaHitos.AnadirHito(nuevoHito);
 			}
 			else
 			{

@@ -285,7 +285,9 @@ namespace WindowsApplication1
 			this.dataGrid1.Location = new System.Drawing.Point(24, 32);
 			this.dataGrid1.Name = "dataGrid1";
 			this.dataGrid1.PreferredColumnWidth = 220;
-			this.dataGrid1.ReadOnly = true;
+			// Con Mono, una DataGrid de sólo lectura falla al llenarse y deja de cambiar de fila; la
+			// tabla no se puede editar por su estilo (FormatearDatagrid).
+			this.dataGrid1.ReadOnly = false;
 			this.dataGrid1.Size = new System.Drawing.Size(496, 208);
 			this.dataGrid1.TabIndex = 0;
 			this.dataGrid1.CurrentCellChanged += new System.EventHandler(this.dataGrid1_CurrentCellChanged);
@@ -482,7 +484,7 @@ namespace WindowsApplication1
 			this.dataGrid2.Location = new System.Drawing.Point(24, 72);
 			this.dataGrid2.Name = "dataGrid2";
 			this.dataGrid2.PreferredColumnWidth = 220;
-			this.dataGrid2.ReadOnly = true;
+			this.dataGrid2.ReadOnly = false;
 			this.dataGrid2.Size = new System.Drawing.Size(479, 168);
 			this.dataGrid2.TabIndex = 6;
 			this.dataGrid2.CurrentCellChanged += new System.EventHandler(this.dataGrid2_CurrentCellChanged);
@@ -758,6 +760,7 @@ namespace WindowsApplication1
 			// MappingName must equal the DataTable name passed to Fill ("Alumno" or "Table").
 			// Otherwise the style is not applied and the column lookups below find nothing.
 			miTableStyle1st.MappingName = "Alumno"; 
+			miTableStyle1st.ReadOnly = true;
 			dataGrid1.TableStyles.Add(miTableStyle1st); 
 			// Column names are looked up by name in the typed dataset schema. A renamed column
 			// makes this indexer fail.
@@ -765,6 +768,7 @@ namespace WindowsApplication1
 			dataGrid1.TableStyles["Alumno"].GridColumnStyles["dni"].Width=120;
 
 			miTableStyle2nd.MappingName = "Alumno";
+			miTableStyle2nd.ReadOnly = true;
 			dataGrid2.TableStyles.Add(miTableStyle2nd);
 			dataGrid2.TableStyles["Alumno"].GridColumnStyles["nombre"].Width=300;
 			dataGrid2.TableStyles["Alumno"].GridColumnStyles["dni"].Width=120;
@@ -818,6 +822,10 @@ namespace WindowsApplication1
 				// the previous course never remains.
 				MostrarListaAlumnos();
 				MostrarListaGrupos();
+
+				dsTomarDatosGrupo1.Clear();
+				dsRecogidaDatosAlumno1.Clear();
+				dsRecogidaDatosGrupos1.Clear();
 			}
 			else
 				// Devuelve el combobox a su valor actual
@@ -886,12 +894,12 @@ namespace WindowsApplication1
 			cbNumeroGrupo.Text="";
 			int codigo = miAsig.VerCodigo();//conseguimos el código de la asignatura seleccionada
 			miListaGrupos = new ListaGrupos(codigo);//Creamos una lista de grupos pertenecientes a esa asignatura
-			// Group numbers are looked up as 1, 2, 3 and so on. The loop stops at the first
-			// missing number, so groups 1, 2 and 4 list only 1 and 2.
+			// Se recorren los grupos de la lista, así que también se ofrecen los que siguen a un
+			// número que falta (por ejemplo 2 y 4 si se borró el 1).
 			int i = 0;
-			while(i < miListaGrupos.NumGrupos() && miListaGrupos.BuscarGrupo(i + 1) != null )
+			while(i < miListaGrupos.NumGrupos())
 			{
-				int gru = miListaGrupos.BuscarGrupo(i + 1).VerNumero();//Lo recorremos y vamos mostrando el número de grupo
+				int gru = miListaGrupos[i].VerNumero();//Lo recorremos y vamos mostrando el número de grupo
 				cbNumeroGrupo.Items.Add(gru);
 				i++;
 			}
@@ -1225,7 +1233,7 @@ namespace WindowsApplication1
 			oleDbDataAdapter4.Fill(dsRecogidaDatosGrupos1,"Table");				// lleno la tabla
 			// -1 means no student row is current. The sub-milestone names stay listed but without
 			// values.
-			int filaseleccionada = dataGrid2.CurrentRowIndex;								// recojo el alumno, de la tabla de alumnos, seleccionado
+			int filaseleccionada = FilaActual(dataGrid2);								// recojo el alumno, de la tabla de alumnos, seleccionado
 			if(filaseleccionada.Equals(-1))										// si no se ha elegido ningún alumno-> termina el método
 				return;
 	
@@ -1459,8 +1467,9 @@ namespace WindowsApplication1
 					miSubhito = miListaSubhitos.BuscarSubhito(nombre);					// lo cargamos en un objeto
 					string valor = dataGridDatos2[i,2].ToString();	// recogemos el valor
 					string fecha = monthCalendar1.SelectionStart.ToShortDateString();	// recogemos la fecha de registro
-					// For "grupo" scope, the value is written for each member even when it is
-					// empty. With 4 members, 4 records are saved with the same value and date.
+					// For "grupo" scope, a value that is not empty is written for each member.
+					// With 4 members, 4 records are saved with the same value and date.
+					if(valor != "")
 					for (int j = 0; j < miListaAlumnosGrupo.NumAlumnos(); j++)			// recorremos los alumnos 
 					{		
 						miAlumno = miListaAlumnosGrupo[j];								// cada alumno lo recogemos en un objeto
@@ -1553,7 +1562,7 @@ namespace WindowsApplication1
 			// this test.
 			if(tabControl1.SelectedIndex.Equals(0))						// si la pestaña es la de alumnos
 			{
-				if(!dataGrid1.CurrentRowIndex.Equals(-1) )				// si no se ha seleccionado un alumno->el método acaba
+				if(!FilaActual(dataGrid1).Equals(-1) )				// si no se ha seleccionado un alumno->el método acaba
 				{
 					alumno = dataGrid1[dataGrid1.CurrentRowIndex,1].ToString();		// recogemos el dni del alumno
 					miAlumno = miListaAlumnos.BuscarAlumno(alumno);					// cargamos el alumno en un objeto
@@ -1569,7 +1578,7 @@ namespace WindowsApplication1
 			}
 			else										// si la pestaña es la de grupos
 			{
-				if(!dataGrid2.CurrentRowIndex.Equals(-1))				// si no se ha seleccionado un alumno->el método acaba
+				if(!FilaActual(dataGrid2).Equals(-1))				// si no se ha seleccionado un alumno->el método acaba
 				{
 					alumno = dataGrid2[dataGrid2.CurrentRowIndex,1].ToString();	// recogemos el dni del alumno
 					// The student is looked up in the course list miListaAlumnos, not in the group
@@ -1596,7 +1605,7 @@ namespace WindowsApplication1
 			// the box keeps its old text.
 			if(tabControl1.SelectedIndex.Equals(0))								// se seleccionó la pestaña de alumnos
 			{
-				if(!dataGrid1.CurrentRowIndex.Equals(-1) )						// comprueba que se ha seleccionado un alumno
+				if(!FilaActual(dataGrid1).Equals(-1) )						// comprueba que se ha seleccionado un alumno
 				{
 					alumno = dataGrid1[dataGrid1.CurrentRowIndex,1].ToString();	// recoge el dni del alumno
 					miAlumno = miListaAlumnos.BuscarAlumno(alumno);				// carga el alumno en un objeto
@@ -1608,7 +1617,7 @@ namespace WindowsApplication1
 			}
 			else																// se selecciona la pestaña de grupos
 			{
-				if(!dataGrid2.CurrentRowIndex.Equals(-1))						// comprueba que se ha seleccionado un alumno
+				if(!FilaActual(dataGrid2).Equals(-1))						// comprueba que se ha seleccionado un alumno
 				{	
 					alumno = dataGrid2[dataGrid2.CurrentRowIndex,1].ToString();	// recoge el dni del alumno
 					miAlumno = miListaAlumnos.BuscarAlumno(alumno);				// carga el alumno en un objeto
@@ -1617,6 +1626,13 @@ namespace WindowsApplication1
 					txtParticipaciones.Text = pas.ToString();							// la muestra en el cuadro de texto
 				}
 			}
+		}
+
+		// Fila actual de una tabla, o -1 si no está en una de sus filas: con Mono, CurrentRowIndex vale
+		// 0 aunque la tabla esté vacía, y puede estar en la fila nueva del final.
+		private int FilaActual(DataGrid tabla)
+		{
+			return tabla.CurrentRowIndex < ((DataTable)tabla.DataSource).Rows.Count ? tabla.CurrentRowIndex : -1;
 		}
 
 		// Esta función se encarga de eliminar los datos mostrados en los cuadros de texto antes de cambiar de pestaña

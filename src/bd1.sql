@@ -10,3 +10,5 @@ CREATE TABLE Matricular (id INTEGER PRIMARY KEY, dni TEXT, codigo_asig INTEGER);
 CREATE TABLE Plantear (idHito INTEGER, codigoAsig INTEGER);
 CREATE TABLE Superar (id INTEGER PRIMARY KEY, dni_alumno TEXT, id_Subhito INTEGER, valor TEXT, fecha TEXT);
 CREATE TABLE Subhito (id INTEGER PRIMARY KEY, nombre TEXT, tipo TEXT, aluGrupo TEXT, idHito INTEGER);
+-- Los subhitos de un hito salen en el orden en que se crearon.
+CREATE INDEX SubhitoHito ON Subhito (idHito);

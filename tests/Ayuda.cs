@@ -84,6 +84,28 @@ namespace WindowsApplication1.Tests
 			return objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
 		}
 
+		/// <summary>
+		/// Contesta al próximo MessageBox, que si no bloquearía la prueba.
+		/// </summary>
+		public static void Responder(DialogResult respuesta)
+		{
+			Timer reloj = new Timer();
+			reloj.Interval = 100;
+			reloj.Tick += delegate
+			{
+				foreach (Form ventana in Application.OpenForms)
+				{
+					if (ventana.GetType().Name.Contains("MessageBox"))
+					{
+						reloj.Stop();
+						ventana.DialogResult = respuesta;
+						return;
+					}
+				}
+			};
+			reloj.Start();
+		}
+
 		public static void Click(Form ventana, string boton)
 		{
 			Llamar(ventana, boton + "_Click", null, System.EventArgs.Empty);

@@ -96,11 +96,6 @@ namespace CrystalDecisions.Windows.Forms
 	{
 		private object origen;
 
-		public CrystalReportViewer()
-		{
-			ReadOnly = true;
-		}
-
 		public object ReportSource
 		{
 			get { return origen; }
