@@ -1074,6 +1074,8 @@ namespace WindowsApplication1
 		// Esta función muestra los datos de los subhitos y los valores recogidos de ellos de un alumno en concreto
 		private void MostrarListaSubhitosAlumno()
 		{
+			Control foco = ActiveControl;
+			bool modificado = modificado1;
 			int codigo = miAsig.VerCodigo();
 			miHito = miListaHitos.BuscarHito(cbHitos.Text);							// busco el objeto hito con el nombre introducido
 			miListaSubhitos = new ListaSubhitos(miHito);								// creo la lista de subhitos pertenecientes a dicho hito
@@ -1089,6 +1091,10 @@ namespace WindowsApplication1
 			// name.
 			oleDbSelectCommand3.Parameters.AddWithValue("nombreHito", miHito.VerNombre());
 			oleDbDataAdapter3.Fill(dsRecogidaDatosAlumno1,"Table");					// lleno la tabla
+			// Con Mono, llenar la tabla le pasa el foco y dataGridDatos_Enter la daría por modificada:
+			// se devuelven el foco y el estado de antes.
+			if (foco != null) foco.Focus();
+			modificado1 = modificado;
 			
 			// Column 1 is the DNI, because of the alias order in MostrarListaAlumnos.
 			string alumno =  dataGrid1[dataGrid1.CurrentRowIndex,1].ToString();		// recojo el dni del alumno seleccionado
@@ -1219,6 +1225,8 @@ namespace WindowsApplication1
 		// Rellena la tabla dataGridDatos2
 		private void MostrarListaSubhitosGrupo()
 		{
+			Control foco = ActiveControl;
+			bool modificado = modificado2;
 			int codigo = miAsig.VerCodigo();
 			miHito = miListaHitos.BuscarHito(cbHitos.Text);							// busco el objeto hito con el nombre introducido
 			miListaSubhitos = new ListaSubhitos(miHito);								// creo la lista de subhitos pertenecientes a dicho hito
@@ -1231,6 +1239,10 @@ namespace WindowsApplication1
 			oleDbSelectCommand4.Parameters.Clear();
 			oleDbSelectCommand4.Parameters.AddWithValue("nombreHito", miHito.VerNombre());
 			oleDbDataAdapter4.Fill(dsRecogidaDatosGrupos1,"Table");				// lleno la tabla
+			// Con Mono, llenar la tabla le pasa el foco y dataGridDatos2_Enter la daría por modificada:
+			// se devuelven el foco y el estado de antes.
+			if (foco != null) foco.Focus();
+			modificado2 = modificado;
 			// -1 means no student row is current. The sub-milestone names stay listed but without
 			// values.
 			int filaseleccionada = FilaActual(dataGrid2);								// recojo el alumno, de la tabla de alumnos, seleccionado

@@ -1,8 +1,9 @@
 // Sustituto de System.Data.OleDb con el proveedor Jet (Microsoft.Jet.OLEDB.4.0), que no existe
 // fuera de Windows: no es el proveedor real. Estas clases se compilan dentro del programa y pasan
 // el SQL a SQLite por medio de Mono.Data.Sqlite; bd1.mdb es aquí un fichero SQLite.
-// Del SQL de Jet sólo traducen las formas que usa el programa: "DELETE * FROM t ..." y
-// "DELETE t.* FROM t INNER JOIN ... WHERE ...". Los parámetros "?" se enlazan por posición.
+// Del SQL de Jet sólo traducen las formas que usa el programa: "DELETE * FROM t ...",
+// "DELETE t.* FROM t INNER JOIN ... WHERE ..." y "UPDATE t SET t.a = ...". Los parámetros "?" se
+// enlazan por posición.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -209,6 +210,10 @@ namespace System.Data.OleDb
 			Match m = Regex.Match(sql, "^DELETE\\s+(\\w+)\\.\\*\\s+FROM\\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			if (m.Success)
 				sql = "DELETE FROM " + m.Groups[1].Value + " WHERE rowid IN (SELECT " + m.Groups[1].Value + ".rowid FROM " + m.Groups[2].Value + ")";
+			// "UPDATE t SET t.a = ?": SQLite no acepta el nombre de la tabla delante de la columna.
+			m = Regex.Match(sql, "^UPDATE\\s+(\\w+)\\s+SET\\s+(.*?)(\\sWHERE\\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			if (m.Success)
+				sql = "UPDATE " + m.Groups[1].Value + " SET " + Regex.Replace(m.Groups[2].Value, "\\b" + m.Groups[1].Value + "\\.", "") + m.Groups[3].Value;
 			return sql;
 		}
 

@@ -1,0 +1,154 @@
+using System.Data;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WindowsApplication1.Tests
+{
+	[Collection("bd")]
+	public class FormRecogerDatosTests
+	{
+		/// <summary>
+		/// Una asignatura con cuatro alumnos, los grupos 1 (A, B) y 2 (C, D) y el hito "Practica 1"
+		/// con los subhitos Nota y Memoria (de alumno) y Entrega (de grupo); la ventana abierta
+		/// con la asignatura y el hito elegidos.
+		/// </summary>
+		private static FormRecogerDatos Abrir()
+		{
+			Ayuda.BDVacia();
+			Ayuda.Sql("INSERT INTO Asignatura VALUES (1, 'Redes', 'Troncal', 3, 6), (2, 'Bases', 'Optativa', 2, 4.5)");
+			Ayuda.Sql("INSERT INTO Alumno VALUES ('A', 'Ana', ''), ('B', 'Berta', ''), ('C', 'Carlos', ''), ('D', 'Dario', '')");
+			Ayuda.Sql("INSERT INTO Matricular VALUES (1, 'A', 1), (2, 'B', 1), (3, 'C', 1), (4, 'D', 1)");
+			Ayuda.Sql("INSERT INTO Grupo VALUES (1, 1, 1), (2, 2, 1)");
+			Ayuda.Sql("INSERT INTO Formar VALUES (1, 1, 'A'), (2, 1, 'B'), (3, 2, 'C'), (4, 2, 'D')");
+			Ayuda.Sql("INSERT INTO Hito VALUES (1, 'Practica 1')");
+			Ayuda.Sql("INSERT INTO Plantear VALUES (1, 1)");
+			Ayuda.Sql("INSERT INTO Subhito VALUES (1, 'Nota', 'Numero', 'alumno', 1), (2, 'Memoria', 'Texto', 'alumno', 1), (3, 'Entrega', 'Numero', 'grupo', 1)");
+			FormRecogerDatos ventana = new FormRecogerDatos();
+			ventana.Show();
+			Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 0;
+			Ayuda.Campo<ComboBox>(ventana, "cbHitos").SelectedIndex = 0;
+			return ventana;
+		}
+
+		/// <summary>
+		/// Escribe un valor en la celda del subhito de una tabla de recogida de datos, como el
+		/// usuario: se pone en la celda, teclea y pasa a otra.
+		/// </summary>
+		private static void Escribir(FormRecogerDatos ventana, string tabla, string subhito, string valor)
+		{
+			DataGrid datos = Ayuda.Campo<DataGrid>(ventana, tabla);
+			for (int i = 0; i < 3; i++)
+			{
+				if (datos[i, 0].ToString() == subhito)
+				{
+					datos.CurrentCell = new DataGridCell(i, 2);
+					((DataGridTextBoxColumn)datos.TableStyles["Table"].GridColumnStyles["valor"]).TextBox.Text = valor;
+					datos.CurrentCell = new DataGridCell(i, 0);
+				}
+			}
+		}
+
+		private static string Valores(string dni)
+		{
+			return Ayuda.Valor("SELECT group_concat(id_Subhito || '=' || valor, ' ') FROM (SELECT * FROM Superar WHERE dni_alumno = '" + dni + "' ORDER BY id_Subhito)");
+		}
+
+		[Fact]
+		public void AlumnosGuardaLosValoresDelAlumnoElegidoYLosMuestraDeNuevo()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				DataGrid alumnos = Ayuda.Campo<DataGrid>(ventana, "dataGrid1");
+				alumnos.CurrentRowIndex = 1;
+				string dni = alumnos[1, 1].ToString();
+				Escribir(ventana, "dataGridDatos", "Nota", "7");
+				Escribir(ventana, "dataGridDatos", "Memoria", "Bien");
+				Ayuda.Click(ventana, "buttonGuardar");
+				Escribir(ventana, "dataGridDatos", "Nota", "9");
+				Ayuda.Click(ventana, "buttonGuardar");
+				Assert.Equal("1=9 2=Bien", Valores(dni));
+				Assert.Equal(Ayuda.Campo<MonthCalendar>(ventana, "monthCalendar1").SelectionStart.ToShortDateString(), Ayuda.Campo<TextBox>(ventana, "txtFecha").Text);
+				Assert.Equal("1", Ayuda.Campo<TextBox>(ventana, "txtParticipaciones").Text);
+
+				alumnos.CurrentRowIndex = 0;
+				alumnos.CurrentRowIndex = 1;
+				DataTable tabla = Ayuda.Campo<dsRecogidaDatosAlumno>(ventana, "dsRecogidaDatosAlumno1")._Table;
+				Assert.Equal("9", tabla.Select("nombre = 'Nota'")[0]["valor"]);
+			}
+		}
+
+		[Fact]
+		public void GruposGuardaElValorDeAlumnoParaElMiembroYElDeGrupoParaTodos()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
+				grupos.SelectedIndex = grupos.Items.IndexOf(2);
+				DataGrid miembros = Ayuda.Campo<DataGrid>(ventana, "dataGrid2");
+				miembros.CurrentRowIndex = 0;
+				string dni = miembros[0, 1].ToString();
+				Escribir(ventana, "dataGridDatos2", "Nota", "6");
+				Escribir(ventana, "dataGridDatos2", "Entrega", "10");
+				Ayuda.Click(ventana, "buttonGuardarG");
+				Assert.Equal("1=6 3=10", Valores(dni));
+				Assert.Equal("3=10", Valores(dni == "C" ? "D" : "C"));
+				Assert.Equal("", Valores("A"));
+			}
+		}
+
+		[Fact]
+		public void UnValorDeGrupoVacioNoSeGuardaParaElGrupo()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
+				grupos.SelectedIndex = grupos.Items.IndexOf(1);
+				Ayuda.Campo<DataGrid>(ventana, "dataGrid2").CurrentRowIndex = 0;
+				Escribir(ventana, "dataGridDatos2", "Nota", "5");
+				Ayuda.Click(ventana, "buttonGuardarG");
+				Assert.Equal("1", Ayuda.Valor("SELECT Count(*) FROM Superar"));
+			}
+		}
+
+		[Fact]
+		public void SeOfrecenLosGruposQueQuedanTrasBorrarElPrimero()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				ListaGrupos lista = new ListaGrupos(1);
+				lista.EliminarGrupo(lista.BuscarGrupo(1));
+				Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 1;
+				Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 0;
+				Assert.Equal(new object[] { 2 }, new System.Collections.ArrayList(Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo").Items).ToArray());
+			}
+		}
+
+		[Fact]
+		public void AlumnoAleatorioEligeUnAlumnoYMuestraSusDatos()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Ayuda.Click(ventana, "buttonAluAleatorio");
+				Assert.InRange(Ayuda.Campo<DataGrid>(ventana, "dataGrid1").CurrentRowIndex, 0, 3);
+				Assert.Equal("0", Ayuda.Campo<TextBox>(ventana, "txtParticipaciones").Text);
+			}
+		}
+
+		[Fact]
+		public void AlCambiarDeAsignaturaConCambiosSeVacianLosGrupos()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
+				grupos.SelectedIndex = 0;
+				Ayuda.Poner(ventana, "modificado2", true);
+				Ayuda.Responder(DialogResult.Yes);
+				Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 1;
+				Assert.Equal(0, Ayuda.Campo<dsTomarDatosGrupo>(ventana, "dsTomarDatosGrupo1").Alumno.Rows.Count);
+			}
+		}
+	}
+}
