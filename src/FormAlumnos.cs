@@ -128,7 +128,6 @@ namespace WindowsApplication1
 			// cbAsignaturas
 			// 
 			this.cbAsignaturas.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cbAsignaturas.ItemHeight = 13;
 			this.cbAsignaturas.Location = new System.Drawing.Point(104, 36);
 			this.cbAsignaturas.Name = "cbAsignaturas";
 			this.cbAsignaturas.Size = new System.Drawing.Size(248, 21);

@@ -122,7 +122,6 @@ namespace WindowsApplication1
 			// 
 			// cbAsignaturas
 			// 
-			this.cbAsignaturas.ItemHeight = 13;
 			this.cbAsignaturas.Location = new System.Drawing.Point(96, 40);
 			this.cbAsignaturas.Name = "cbAsignaturas";
 			this.cbAsignaturas.Size = new System.Drawing.Size(248, 21);

@@ -255,7 +255,6 @@ namespace WindowsApplication1
 			// cbAsignaturas
 			// 
 			this.cbAsignaturas.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-			this.cbAsignaturas.ItemHeight = 13;
 			this.cbAsignaturas.Location = new System.Drawing.Point(96, 40);
 			this.cbAsignaturas.Name = "cbAsignaturas";
 			this.cbAsignaturas.Size = new System.Drawing.Size(248, 21);
@@ -483,7 +482,7 @@ namespace WindowsApplication1
 			// 
 			// FormHitos
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			// Sin escalado automático: con Mono, el escalado y los anclajes descolocan los paneles.
 			this.BackColor = System.Drawing.Color.Navy;
 			this.ClientSize = new System.Drawing.Size(936, 542);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {

@@ -524,7 +524,6 @@ namespace WindowsApplication1
 			// 
 			// cbNumeroGrupo
 			// 
-			this.cbNumeroGrupo.ItemHeight = 13;
 			this.cbNumeroGrupo.Location = new System.Drawing.Point(168, 32);
 			this.cbNumeroGrupo.Name = "cbNumeroGrupo";
 			this.cbNumeroGrupo.Size = new System.Drawing.Size(121, 21);
@@ -704,7 +703,7 @@ namespace WindowsApplication1
 			// 
 			// FormRecogerDatos
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			// Sin escalado automático: con Mono, el escalado y los anclajes descolocan las tablas.
 			this.BackColor = System.Drawing.Color.Navy;
 			this.ClientSize = new System.Drawing.Size(1008, 590);
 			this.Controls.Add(this.monthCalendar1);
