@@ -50,7 +50,7 @@ namespace WindowsApplication1
 			//
 			InitializeComponent();
 			// La base de datos es siempre bd1.mdb en la carpeta del programa
-			oleDbConnection1.ConnectionString="Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Data Source=\""+Application.StartupPath+"\\bd1.mdb\";Jet OLEDB:Engine Type=5;Provider=\"Microsoft.Jet.OLEDB.4.0\";Jet OLEDB:System database=;Jet OLEDB:SFP=False;persist security info=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Global Bulk Transactions=1";
+			oleDbConnection1.ConnectionString=new conexion().conn().ConnectionString;
 			miListaAsigs = new ListaAsignaturas();
 		}
 
