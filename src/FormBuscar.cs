@@ -36,6 +36,11 @@ namespace WindowsApplication1
 			// Necesario para admitir el Diseñador de Windows Forms
 			//
 			InitializeComponent();
+			DataGridTableStyle estilo = new DataGridTableStyle();
+			estilo.MappingName = "Asignaturas";
+			estilo.PreferredColumnWidth = dataGrid1.PreferredColumnWidth;
+			estilo.ReadOnly = true;
+			dataGrid1.TableStyles.Add(estilo);
 		}
 
 		/// <summary>
@@ -187,7 +192,9 @@ namespace WindowsApplication1
 			this.dataGrid1.Location = new System.Drawing.Point(24, 136);
 			this.dataGrid1.Name = "dataGrid1";
 			this.dataGrid1.PreferredColumnWidth = 120;
-			this.dataGrid1.ReadOnly = true;
+			// Con Mono, una DataGrid de sólo lectura no muestra las filas que recibe estando vacía
+			// (la primera búsqueda); la tabla no se puede editar por su estilo (constructor).
+			this.dataGrid1.ReadOnly = false;
 			this.dataGrid1.Size = new System.Drawing.Size(402, 176);
 			this.dataGrid1.TabIndex = 4;
 			// 

@@ -1143,6 +1143,9 @@ namespace WindowsApplication1
 					if (miconexion.conn().State == ConnectionState.Open) miconexion.conn().Close();
 				}
 			}
+			// Con Mono, la tabla se pinta al llenarse, y poner los valores en sus filas no la vuelve
+			// a pintar.
+			dataGridDatos.Invalidate();
 		}
 
 
@@ -1290,6 +1293,7 @@ namespace WindowsApplication1
 					if (miconexion.conn().State == ConnectionState.Open) miconexion.conn().Close();
 				}
 			}
+			dataGridDatos2.Invalidate();	// como en MostrarListaSubhitosAlumno
 		
 		}
 

@@ -48,9 +48,9 @@ namespace WindowsApplication1.Tests
 		}
 
 		/// <summary>
-		/// Primer valor de una consulta, como texto.
+		/// Primer valor de una consulta, como texto; los valores van a sus ? por orden.
 		/// </summary>
-		public static string Valor(string consulta)
+		public static string Valor(string consulta, params object[] valores)
 		{
 			conexion con = new conexion();
 			con.conn().Open();
@@ -58,6 +58,8 @@ namespace WindowsApplication1.Tests
 			{
 				var comando = con.conn().CreateCommand();
 				comando.CommandText = consulta;
+				foreach (object valor in valores)
+					comando.Parameters.AddWithValue("?", valor);
 				return System.Convert.ToString(comando.ExecuteScalar());
 			}
 			finally

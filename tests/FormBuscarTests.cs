@@ -30,6 +30,11 @@ namespace WindowsApplication1.Tests
 
 			using (FormBuscar ventana = new FormBuscar())
 			{
+				// La primera búsqueda de la ventana se ve en la tabla
+				ventana.Show();
+				Assert.True((bool)Ayuda.Llamar(ventana, "Buscar", "222B"));
+				Assert.True(Ayuda.Campo<DataGrid>(ventana, "dataGrid1").VisibleRowCount >= 1);
+
 				Assert.True((bool)Ayuda.Llamar(ventana, "Buscar", "111A"));
 				Assert.Equal("Ana Ruiz", Ayuda.Campo<TextBox>(ventana, "txtNombre").Text);
 				Assert.Equal("Repetidora", Ayuda.Campo<TextBox>(ventana, "txtObservaciones").Text);

@@ -50,7 +50,18 @@ namespace WindowsApplication1.Tests
 
 		private static string Valores(string dni)
 		{
-			return Ayuda.Valor("SELECT group_concat(id_Subhito || '=' || valor, ' ') FROM (SELECT * FROM Superar WHERE dni_alumno = '" + dni + "' ORDER BY id_Subhito)");
+			return Ayuda.Valor("SELECT group_concat(id_Subhito || '=' || valor, ' ') FROM (SELECT * FROM Superar WHERE dni_alumno = ? ORDER BY id_Subhito)", dni);
+		}
+
+		/// <summary>
+		/// Devuelve lo que había en la columna valor de la tabla la última vez que se mandó
+		/// volver a pintarla, que es lo que la tabla muestra.
+		/// </summary>
+		private static System.Func<string> Pintado(DataGrid datos)
+		{
+			string pintado = null;
+			datos.Invalidated += delegate { pintado = datos[0, 2] + " " + datos[1, 2] + " " + datos[2, 2]; };
+			return delegate { return pintado; };
 		}
 
 		[Fact]
@@ -61,6 +72,7 @@ namespace WindowsApplication1.Tests
 				DataGrid alumnos = Ayuda.Campo<DataGrid>(ventana, "dataGrid1");
 				alumnos.CurrentRowIndex = 1;
 				string dni = alumnos[1, 1].ToString();
+				System.Func<string> pintado = Pintado(Ayuda.Campo<DataGrid>(ventana, "dataGridDatos"));
 				Escribir(ventana, "dataGridDatos", "Nota", "7");
 				Escribir(ventana, "dataGridDatos", "Memoria", "Bien");
 				Ayuda.Click(ventana, "buttonGuardar");
@@ -69,11 +81,8 @@ namespace WindowsApplication1.Tests
 				Assert.Equal("1=9 2=Bien", Valores(dni));
 				Assert.Equal(Ayuda.Campo<MonthCalendar>(ventana, "monthCalendar1").SelectionStart.ToShortDateString(), Ayuda.Campo<TextBox>(ventana, "txtFecha").Text);
 				Assert.Equal("1", Ayuda.Campo<TextBox>(ventana, "txtParticipaciones").Text);
-
-				alumnos.CurrentRowIndex = 0;
-				alumnos.CurrentRowIndex = 1;
-				DataTable tabla = Ayuda.Campo<dsRecogidaDatosAlumno>(ventana, "dsRecogidaDatosAlumno1")._Table;
-				Assert.Equal("9", tabla.Select("nombre = 'Nota'")[0]["valor"]);
+				// La tabla muestra lo guardado en cuanto se guarda
+				Assert.Equal("9 Bien ", pintado());
 			}
 		}
 
@@ -82,9 +91,13 @@ namespace WindowsApplication1.Tests
 		{
 			using (FormRecogerDatos ventana = Abrir())
 			{
+				Ayuda.Sql("INSERT INTO Superar VALUES (1, 'C', 3, '4', '2024-01-10'), (2, 'D', 3, '4', '2024-01-10')");
 				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				System.Func<string> pintado = Pintado(Ayuda.Campo<DataGrid>(ventana, "dataGridDatos2"));
 				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
 				grupos.SelectedIndex = grupos.Items.IndexOf(2);
+				// Al elegir el grupo, la tabla muestra lo guardado del primer miembro
+				Assert.Equal("  4", pintado());
 				DataGrid miembros = Ayuda.Campo<DataGrid>(ventana, "dataGrid2");
 				miembros.CurrentRowIndex = 0;
 				string dni = miembros[0, 1].ToString();
@@ -92,6 +105,7 @@ namespace WindowsApplication1.Tests
 				Escribir(ventana, "dataGridDatos2", "Entrega", "10");
 				Ayuda.Click(ventana, "buttonGuardarG");
 				Assert.Equal("1=6 3=10", Valores(dni));
+				Assert.Equal("6  10", pintado());
 				Assert.Equal("3=10", Valores(dni == "C" ? "D" : "C"));
 				Assert.Equal("", Valores("A"));
 			}
