@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -25,8 +26,8 @@ namespace WindowsApplication1
 		//Añadimos los datos en la Base De Datos
 		public void GuardarDatos()
 		{
-			// Stays 0 when no row matches the subject, milestone and subhito names. The later
-			// steps then look up and write rows with id_Subhito 0.
+			// Stays 0 when no row matches the subject, milestone and subhito names, and then
+			// nothing is saved.
 			int id_subhito = 0;
 			int id_sup = 0;
 			
@@ -54,11 +55,20 @@ namespace WindowsApplication1
 				} 
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido guardar los datos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
 					con.conn().Close();
+			}
+			if(id_subhito.Equals(0))	// el subhito ya no existe (se ha borrado)
+			{
+				MessageBox.Show("El subhito " + miSubhito.VerNombre() + " ya no existe. Sus datos no se han guardado.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			
 			//Si ya hay una asignación del subhito para el alumno sobreescribimos
@@ -87,7 +97,11 @@ namespace WindowsApplication1
 				} 
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido guardar los datos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
@@ -120,7 +134,11 @@ namespace WindowsApplication1
 						}
 					} 
 				}
-				catch{}
+				catch (Exception e1)
+				{
+					MessageBox.Show("No se han podido guardar los datos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				finally
 				{
 					if(con.conn().State == System.Data.ConnectionState.Open)
@@ -144,8 +162,10 @@ namespace WindowsApplication1
 					OleDbComm.ExecuteNonQuery();
 
 				}
-				catch
-				{}
+				catch (Exception e1)
+				{
+					MessageBox.Show("No se han podido guardar los datos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				finally
 				{
 					if(con.conn().State == System.Data.ConnectionState.Open)
@@ -168,8 +188,10 @@ namespace WindowsApplication1
 					OleDbComm.ExecuteNonQuery();
 
 				}
-				catch
-				{}
+				catch (Exception e1)
+				{
+					MessageBox.Show("No se han podido guardar los datos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				finally
 				{
 					if(con.conn().State == System.Data.ConnectionState.Open)

@@ -664,6 +664,9 @@ namespace WindowsApplication1
 					// The deleted hito's subhitos are cleared from the grid, and txtHito is
 					// emptied so that adding a subhito asks for a new selection.
 					dsSubhitos1.Clear();
+					// Sin hito no quedan subhitos que borrar ni panel en el que añadirlos
+					miListaSubhitos = null;
+					gbSubhitos.Visible=false;
 				}
 			}
 		}
@@ -676,6 +679,9 @@ namespace WindowsApplication1
 		#endregion
 		private void listBoxHitosExistentes_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// Al vaciar la lista no queda ningún hito elegido
+			if (listBoxHitosExistentes.SelectedItem == null)
+				return;
 			txtHito.Text=listBoxHitosExistentes.SelectedItem.ToString();
 			// miHito and the subhito list are both taken from this selection, and the add and
 			// delete operations below act on them.

@@ -755,9 +755,12 @@ namespace WindowsApplication1
 
 			string actual = Application.StartupPath + "\\bd1.mdb";
 
-			// ".mdb" is always appended to the chosen name, so a name already ending in ".mdb"
-			// gives a double extension, and an existing file of that name is overwritten.
-			File.Copy(actual, saveFileDialog1.FileName+".mdb", true);
+			// ".mdb" is appended to the chosen name unless it already ends in it, and an existing
+			// file of that name is overwritten.
+			string copia = saveFileDialog1.FileName;
+			if (!copia.ToLower().EndsWith(".mdb"))
+				copia += ".mdb";
+			File.Copy(actual, copia, true);
 				
 
 		}
@@ -814,10 +817,18 @@ namespace WindowsApplication1
 			if (!bd.Equals(""))
 			{
 				// si es un fichero .mdb
-				if (bd.EndsWith(".mdb"))
+				if (bd.ToLower().EndsWith(".mdb"))
 				{
                     // copiar fichero
-					File.Copy(bd, nombreBD, true);
+					try
+					{
+						File.Copy(bd, nombreBD, true);
+					}
+					catch (IOException ex)
+					{
+						MessageBox.Show("No se ha podido importar la base de datos: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
+					}
 
                     // habilitar acceso a menú
 					menuItem4.Enabled = true;
@@ -900,6 +911,7 @@ namespace WindowsApplication1
 			// Shown modally, not as an MDI child, so the main window is blocked until it is
 			// closed.
 			nuevoFormAcercaDe.ShowDialog();
+			nuevoFormAcercaDe.Dispose();
 		}
 		/// <summary>
         /// Método para comprobar si la base de datos es correcta armando

@@ -62,6 +62,9 @@ namespace WindowsApplication1
 		
 		// VARIABLE PARA COMPROBAR EL CAMBIO DE DATOS EN LA PESTAÑA DE GRUPOS
 		bool modificado2 = false;
+
+		// FILAS DE LOS ALUMNOS CUYOS VALORES SE MUESTRAN EN CADA PESTAÑA
+		int filaDatos1, filaDatos2;
 		
 
 		private ListaAsignaturas miListaAsigs;
@@ -998,9 +1001,13 @@ namespace WindowsApplication1
 				{
 					// ------------CÓDIGO CEDIDO POR MEDIO ---------------
 						modificado1 = false; // desactivo la variable de control de cambio en datos
-					// Only reached after the user accepts losing edits. The empty-course check is
-					// done only in the other branch.
+					// Only reached after the user accepts losing edits.
 					int acum =  miListaAlumnos.NumAlumnos();
+					if (acum.Equals(0))	// si la asignatura no tiene alumnos-> no hacemos nada
+					{
+						MessageBox.Show("No existen alumnos matriculados en esta asignatura  ","",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+						return;
+					}
 					for (int i = 0; i < acum; i++)	// recorremos los alumnos
 						dataGrid1.UnSelect(i);
 												
@@ -1094,6 +1101,9 @@ namespace WindowsApplication1
 			// se devuelven el foco y el estado de antes.
 			if (foco != null) foco.Focus();
 			modificado1 = modificado;
+			if(FilaActual(dataGrid1).Equals(-1))										// si no hay ningún alumno-> termina el método
+				return;
+			filaDatos1 = dataGrid1.CurrentRowIndex;
 			
 			// Column 1 is the DNI, because of the alias order in MostrarListaAlumnos.
 			string alumno =  dataGrid1[dataGrid1.CurrentRowIndex,1].ToString();		// recojo el dni del alumno seleccionado
@@ -1166,6 +1176,11 @@ namespace WindowsApplication1
 					// The group count is taken from the combo items, not from miListaGrupos. It
 					// always matches what the user can pick.
 					int acum =  cbNumeroGrupo.Items.Count; //Recogemos el numero de grupos. El nº de items del combobox
+					if (acum.Equals(0)) // si no hay grupos en esa asignatura-> no hacemos nada
+					{
+						MessageBox.Show("No existen grupos        ","",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+						return;
+					}
 					System.Random Aleat = new System.Random();	// creamos el número aleatorio
 					int nume11 = Aleat.Next(0,acum);			// generamos el número entre 0 y nºdeitems
 					int nume1 = int.Parse(nume11.ToString());			// recogemos el número generado
@@ -1250,6 +1265,7 @@ namespace WindowsApplication1
 			int filaseleccionada = FilaActual(dataGrid2);								// recojo el alumno, de la tabla de alumnos, seleccionado
 			if(filaseleccionada.Equals(-1))										// si no se ha elegido ningún alumno-> termina el método
 				return;
+			filaDatos2 = filaseleccionada;
 	
 			// DNI column, as in MostrarListaAlumnosGrupo.
 			string alumno =  dataGrid2[dataGrid2.CurrentRowIndex,1].ToString();	// recojo su dni
@@ -1456,9 +1472,8 @@ namespace WindowsApplication1
 				// ignored.
 				string alcance =  miListaSubhitos.BuscarSubhito(dataGridDatos2[i,0].ToString()).VerAlcance();
 				// con la información de la tabla de subhitos obtenenmos el alcance del subhito
-				if(alcance.Equals("alumno"))		// entra en el if si el alcance es "alumno"
+				if(alcance.Equals("alumno") && !FilaActual(dataGrid2).Equals(-1))		// entra en el if si el alcance es "alumno" y hay un alumno seleccionado
 				{
-					// If no student row is selected in dataGrid2, CurrentRowIndex is -1.
 					string alumno =  dataGrid2[dataGrid2.CurrentRowIndex,1].ToString();// recogemos el dni del alumno seleccionado en la tabla de alumnos
 					string nombre = dataGridDatos2[i,0].ToString();	// recogemos el nombre del subhitos
 					miSubhito = miListaSubhitos.BuscarSubhito(nombre);	// lo cargamos en un objeto
@@ -1514,7 +1529,7 @@ namespace WindowsApplication1
 		private void dataGrid1_CurrentCellChanged(object sender, System.EventArgs e)
 		{
 			// Moving to another student reloads the value grid. Pending edits are confirmed first,
-			// and if the user says No, the grid is left unchanged.
+			// and if the user says No, the grid goes back to the student whose values are shown.
 			if(modificado1)
 			{
 				if(MessageBox.Show("Si realiza algún cambio se perderán los datos modificados. ¿Desea continuar?","Atención",MessageBoxButtons.YesNo,
@@ -1530,6 +1545,17 @@ namespace WindowsApplication1
 					}
 					// Cleared only after the reload, so the new student's values start unmodified.
 					modificado1 = false;
+				}
+				else
+				{
+					// Se vuelve al alumno de los datos modificados, que es el que se guarda. Se hace tras
+					// este cambio de fila, porque con Mono no se puede cambiar de fila mientras se cambia.
+					BeginInvoke(new MethodInvoker(delegate
+					{
+						dataGrid1.CurrentCellChanged -= new System.EventHandler(this.dataGrid1_CurrentCellChanged);
+						dataGrid1.CurrentRowIndex = filaDatos1;
+						dataGrid1.CurrentCellChanged += new System.EventHandler(this.dataGrid1_CurrentCellChanged);
+					}));
 				}
 			}
 			else
@@ -1555,6 +1581,15 @@ namespace WindowsApplication1
 					if(!cbHitos.Text.Equals(""))
 						MostrarListaSubhitosGrupo();
 					modificado2 = false;
+				}
+				else	// como en dataGrid1_CurrentCellChanged
+				{
+					BeginInvoke(new MethodInvoker(delegate
+					{
+						dataGrid2.CurrentCellChanged -= new System.EventHandler(this.dataGrid2_CurrentCellChanged);
+						dataGrid2.CurrentRowIndex = filaDatos2;
+						dataGrid2.CurrentCellChanged += new System.EventHandler(this.dataGrid2_CurrentCellChanged);
+					}));
 				}
 			}
 			else

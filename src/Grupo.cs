@@ -1,4 +1,6 @@
+using System;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -47,7 +49,10 @@ namespace WindowsApplication1
 				OleDbComm.CommandText = "DELETE FROM Grupo WHERE (((Grupo.numero)=?) AND ((Grupo.codigo_asig)=?))";
 				OleDbComm.ExecuteNonQuery();
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido borrar el grupo: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)

@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -34,16 +36,18 @@ namespace WindowsApplication1
 				while(OleDbData.Read())
 				{
 
-					// A null observaciones makes GetString throw. The catch stops the load there,
-					// leaving only the students read so far.
-					Alumno alu = new Alumno(OleDbData.GetString(1), OleDbData.GetString(0), 
-						OleDbData.GetString(2));
+					// A null nombre or observaciones is read as an empty text.
+					Alumno alu = new Alumno(OleDbData.GetString(1), OleDbData.IsDBNull(0) ? "" : OleDbData.GetString(0), 
+						OleDbData.IsDBNull(2) ? "" : OleDbData.GetString(2));
 					alumnos.Add(alu);
 					
 				}
 				// Cerramos si hay errores (catch) o no (finally)
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido leer los alumnos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)

@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -19,7 +21,8 @@ namespace WindowsApplication1
 
 		/// <summary>
 		/// Appends to the current list without clearing it, so calling it twice duplicates
-		/// students. On any error the list keeps whatever rows were read before the failure.
+		/// students. On any error it is shown, and the list keeps whatever rows were read before
+		/// the failure.
 		/// </summary>
 		public void LlenarLista(int numGrupo, int codigoAsig)
 		{
@@ -38,15 +41,17 @@ namespace WindowsApplication1
 				while(OleDbData.Read())
 				{
 
-					// GetString throws on a null dni or nombre. The catch then ends the load
-					// silently at that row.
-					Alumno alu = new Alumno(OleDbData.GetString(0), OleDbData.GetString(1));
+					// A null nombre is read as an empty text.
+					Alumno alu = new Alumno(OleDbData.GetString(0), OleDbData.IsDBNull(1) ? "" : OleDbData.GetString(1));
 					alumnos.Add(alu);
 					
 				}
 				// Cerramos si hay errores (catch) o no (finally)
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido leer los alumnos del grupo: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)

@@ -10,7 +10,7 @@ namespace WindowsApplication1
         private conexion con = new conexion();
 
 		/// <summary>
-		/// If anything fails while reading, the error is swallowed and the list keeps only the rows
+		/// If anything fails while reading, the error is shown and the list keeps only the rows
 		/// added before it, possibly none.
 		/// </summary>
 		public ListaAsignaturas()
@@ -32,15 +32,16 @@ namespace WindowsApplication1
                     Asignatura Asignatura1;
 
                     // Columns are read by position, so the table's column order must be int, text,
-                    // text, int, double.
-                    Asignatura1 = new Asignatura(Lector1.GetInt32(0), Lector1.GetString(1), Lector1.GetString(2), Lector1.GetInt32(3), Lector1.GetDouble(4));
+                    // text, int, double. An empty column is read as an empty text or 0.
+                    Asignatura1 = new Asignatura(Lector1.GetInt32(0), Lector1.IsDBNull(1) ? "" : Lector1.GetString(1), Lector1.IsDBNull(2) ? "" : Lector1.GetString(2),
+                        Lector1.IsDBNull(3) ? 0 : Lector1.GetInt32(3), Lector1.IsDBNull(4) ? 0 : Convert.ToDouble(Lector1.GetValue(4)));
                     asignaturas.Add(Asignatura1);
 
                 }
             }
-            catch
+            catch (Exception e1)
             {
-               
+                MessageBox.Show("No se han podido leer las asignaturas: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

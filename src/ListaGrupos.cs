@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -12,7 +13,7 @@ namespace WindowsApplication1
 		conexion con=new conexion();
 		/// <summary>
 		/// Loads every group of the given subject with its student list; any database error is
-		/// swallowed and leaves the list partly filled or empty.
+		/// shown and leaves the list partly filled or empty.
 		/// </summary>
 		public ListaGrupos(int codigoAsig)
 		{
@@ -36,7 +37,10 @@ namespace WindowsApplication1
 				
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido leer los grupos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();
@@ -77,8 +81,8 @@ namespace WindowsApplication1
 			return null;
 		}
 		/// <summary>
-		/// Adds the group in memory first, then writes it and its students, so a failed write still
-		/// leaves it in the list.
+		/// Adds the group in memory first, then writes it and its students; if the new ids cannot
+		/// be read it is taken out again. Errors are shown.
 		/// </summary>
 		public void AnadirGrupo(Grupo gr)
 		{
@@ -110,13 +114,17 @@ namespace WindowsApplication1
 				
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				grupos.Remove(gr);
+				MessageBox.Show("No se ha podido guardar el grupo: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();
         
 			}
-			// If the read failed, codgo stays 0 and the new group gets id 1.
 			codgo++;
 
 			int codfor=0;
@@ -142,7 +150,12 @@ namespace WindowsApplication1
 				}
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				grupos.Remove(gr);
+				MessageBox.Show("No se ha podido guardar el grupo: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();
@@ -176,7 +189,10 @@ namespace WindowsApplication1
 					i++;
 				}
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido guardar el grupo: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();
@@ -191,7 +207,7 @@ namespace WindowsApplication1
 		}
 		/// <summary>
 		/// Returns the group number of the student in the given subject, or 0 if none is found or
-		/// the query fails; with several matches the last row wins.
+		/// the query fails (the error is shown); with several matches the last row wins.
 		/// </summary>
 		public int buscargrupodealumno(String dni1, int codigo) 
 		{
@@ -216,7 +232,10 @@ namespace WindowsApplication1
 				}
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido buscar el grupo del alumno: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();

@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -31,7 +33,10 @@ namespace WindowsApplication1
 					hitos.Add(new Hito(OleDbData.GetString(0), codigoAsig));
 				}
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido leer los hitos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
@@ -94,7 +99,10 @@ namespace WindowsApplication1
 				OleDbComm.Parameters.AddWithValue("?", miHito.VerCodigoAsig());
 				OleDbComm.ExecuteNonQuery();
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido guardar el hito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
@@ -125,7 +133,10 @@ namespace WindowsApplication1
 				OleDbComm.Parameters.AddWithValue("?", codigoAsig);
 				OleDbComm.ExecuteNonQuery();
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido borrar el hito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)

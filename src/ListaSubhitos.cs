@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 namespace WindowsApplication1
 {
@@ -40,7 +42,10 @@ namespace WindowsApplication1
 					subhitos.Add(new Subhito(OleDbData.GetString(0), OleDbData.GetString(1), OleDbData.GetString(2), miHito));
 				}
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido leer los subhitos: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
@@ -102,7 +107,10 @@ namespace WindowsApplication1
 				OleDbComm.Parameters.AddWithValue("?", hito.VerCodigoAsig());
 				OleDbComm.ExecuteNonQuery();
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido guardar el subhito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)
@@ -128,7 +136,10 @@ namespace WindowsApplication1
 				OleDbComm.Parameters.AddWithValue("?", miHito.VerCodigoAsig());
 				OleDbComm.ExecuteNonQuery();
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se han podido borrar los valores del subhito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				if(con.conn().State == System.Data.ConnectionState.Open)

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace WindowsApplication1
@@ -70,14 +71,18 @@ namespace WindowsApplication1
 				}
 				
 			}
-			catch{}
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido buscar el subhito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			finally
 			{
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close();
         
 			}
-			// This runs even when the lookup found nothing, in which case it deletes where id is
-			// 0.
+			if(numero.Equals(0))	// no existe el subhito: no hay nada que borrar
+				return;
 			try 
 			{ 
 				System.Data.OleDb.OleDbCommand oleDbSelectCommand1 = this.con.conn().CreateCommand();
@@ -86,7 +91,10 @@ namespace WindowsApplication1
 				oleDbSelectCommand1.CommandText = "DELETE * FROM Subhito WHERE (Subhito.id= "+numero+")";
 				oleDbSelectCommand1.ExecuteNonQuery();
 			} 
-			catch{} 
+			catch (Exception e1)
+			{
+				MessageBox.Show("No se ha podido borrar el subhito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally 
 			{ 
 				if (con.conn().State==System.Data.ConnectionState.Open) con.conn().Close(); 

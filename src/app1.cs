@@ -191,11 +191,14 @@ namespace WindowsApplication1
                 control.Parameters.AddWithValue("?", nombre ?? "");
                 control.ExecuteNonQuery();
             }
-            catch { }
+            catch (Exception e1)
+            {
+                MessageBox.Show("No se ha podido borrar el hito: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
-                // Every database method closes in finally and swallows all exceptions. Callers get
-                // no error, only default results: 0, an empty string, or no change.
+                // Every database method closes in finally and shows any error. Callers get only
+                // default results: 0, an empty string, or no change.
                 if (con.conn().State == ConnectionState.Open)
                     con.conn().Close();
             }
@@ -265,8 +268,7 @@ namespace WindowsApplication1
         {
             //Añadir el alumno si no existe ya en la base de datos
             bool existe=true;//Indica si el alumno ya existe en la base de datos
-            // If the existence check throws, existe stays true and no Alumno row is inserted.
-            // Enrolment then still goes ahead against a possibly missing student.
+            // If the existence check throws, the error is shown and the student is not enrolled.
             try
             {
                 OleDbCommand mira =con.conn().CreateCommand();
@@ -296,7 +298,11 @@ namespace WindowsApplication1
                     mira.ExecuteNonQuery();
                 }
             }
-            catch { }
+            catch (Exception e1)
+            {
+                MessageBox.Show("No se ha podido matricular al alumno: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             finally {
                 if (con.conn().State == ConnectionState.Open)
                     con.conn().Close();
@@ -316,13 +322,16 @@ namespace WindowsApplication1
                 if (miro.HasRows.Equals(false))
                     existeMat = false;
             }
-            catch { }
+            catch (Exception e1)
+            {
+                MessageBox.Show("No se ha podido matricular al alumno: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             finally {
                 if (con.conn().State == ConnectionState.Open)
                     con.conn().Close();
             }
-            // Enrolment is inserted only when the lookup found no row for this dni and subject. If
-            // that lookup throws, existeMat stays true and nothing is inserted.
+            // Enrolment is inserted only when the lookup found no row for this dni and subject.
             if (existeMat == false)
             {
                 int id = 0;//Id de la matricula
@@ -344,14 +353,17 @@ namespace WindowsApplication1
                         }
                     }
                 }
-                catch { }
+                catch (Exception e1)
+                {
+                    MessageBox.Show("No se ha podido matricular al alumno: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 finally {
                     if (con.conn().State == ConnectionState.Open)
                         con.conn().Close();
                 }
                 // Taking MAX(id) and adding one is the only source of new enrolment ids here. An
-                // empty table yields 1. If the MAX query fails, id stays 0 and the insert below
-                // tries id 1.
+                // empty table yields 1.
                 id++;
                 //Agregar matricula
                 try {
@@ -362,7 +374,10 @@ namespace WindowsApplication1
                     control.Parameters.AddWithValue("?", dni ?? "");
                     control.ExecuteNonQuery();
                 }
-                catch { }
+                catch (Exception e1)
+                {
+                    MessageBox.Show("No se ha podido matricular al alumno: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally {
                     if (con.conn().State == ConnectionState.Open)
                         con.conn().Close();
@@ -376,7 +391,8 @@ namespace WindowsApplication1
         /// <returns>Nº de participaciones</returns>
         public int ContarParticipaciones(int codigoAsig)
         {
-            // If the query fails partway, the rows counted before the failure are still returned.
+            // If the query fails partway, the error is shown and the rows counted before it are
+            // returned.
             int cuenta = 0;
             try
             {
@@ -396,7 +412,10 @@ namespace WindowsApplication1
                     cuenta++;
                 }
             }
-            catch { }
+            catch (Exception e1)
+            {
+                MessageBox.Show("No se han podido contar las participaciones: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally {
                 if (con.conn().State == ConnectionState.Open)
                     con.conn().Close();
@@ -428,11 +447,14 @@ namespace WindowsApplication1
                 while (miro2.Read())
                 {
                     // GetString requires the fecha column to come back as text. A date-typed
-                    // column would throw here, be swallowed by the catch, and leave fecha empty.
+                    // column would throw here, and the error is shown with fecha empty.
                     fecha = miro2.GetString(0);
                 }
             }
-            catch { }
+            catch (Exception e1)
+            {
+                MessageBox.Show("No se ha podido leer la fecha: " + e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally {
                 if (con.conn().State == ConnectionState.Open)
                     con.conn().Close();

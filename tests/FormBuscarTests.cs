@@ -43,6 +43,13 @@ namespace WindowsApplication1.Tests
 				Assert.Equal(new object[] { "Algebra", "2", 0 }, tabla.Rows[0].ItemArray);
 				Assert.Equal(new object[] { "Fisica", "", 1 }, tabla.Rows[1].ItemArray);
 
+				// Un alumno sin observaciones en una asignatura sin créditos
+				Ayuda.Sql("INSERT INTO Asignatura (codigo, nombre, tipo, curso, creditos) VALUES (3, 'Quimica', 'Optativa', 2, NULL)");
+				Ayuda.Sql("INSERT INTO Alumno (dni, nombre, observaciones) VALUES ('333C', 'Eva Sanz', NULL)");
+				Ayuda.Sql("INSERT INTO Matricular (id, dni, codigo_asig) VALUES (9, '333C', 3)");
+				Assert.True((bool)Ayuda.Llamar(ventana, "Buscar", "333C"));
+				Assert.Equal(new object[] { "Quimica", "", 0 }, tabla.Rows[0].ItemArray);
+
 				Assert.False((bool)Ayuda.Llamar(ventana, "Buscar", "999Z"));
 				Assert.Equal("", Ayuda.Campo<TextBox>(ventana, "txtNombre").Text);
 				Assert.Equal(0, tabla.Rows.Count);

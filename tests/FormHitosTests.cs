@@ -135,6 +135,24 @@ namespace WindowsApplication1.Tests
 				Assert.Equal("1", Ayuda.Valor("SELECT Count(*) FROM Plantear"));
 			}
 		}
+
+		[Fact]
+		public void TrasBorrarUnHitoNoSeBorraNingunSubhito()
+		{
+			using (FormHitos ventana = Abrir())
+			{
+				AnadirHito(ventana, "Practica 1");
+				ElegirHito(ventana, "Practica 1");
+				AnadirSubhito(ventana, "Nota", "rbNumero", "rbAlumno");
+				// Añadir un hito vuelve a llenar la lista, y la vacía con un hito elegido
+				AnadirHito(ventana, "Practica 2");
+				ElegirHito(ventana, "Practica 1");
+				Ayuda.Responder(DialogResult.Yes);
+				Ayuda.Click(ventana, "buttonEliminarHito");
+				Ayuda.Click(ventana, "buttonEliminarSubhito");
+				Assert.Equal(new object[] { "Practica 2" }, Ayuda.Campo<ListBox>(ventana, "listBoxHitosExistentes").Items.Cast());
+			}
+		}
 	}
 
 	static class Extensiones

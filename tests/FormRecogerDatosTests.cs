@@ -164,5 +164,69 @@ namespace WindowsApplication1.Tests
 				Assert.Equal(0, Ayuda.Campo<dsTomarDatosGrupo>(ventana, "dsTomarDatosGrupo1").Alumno.Rows.Count);
 			}
 		}
+
+		/// <summary>
+		/// Escribe un valor de Nota para el primer alumno de una tabla, pasa al segundo contestando
+		/// que no a perder los cambios y guarda; devuelve lo guardado del primero.
+		/// </summary>
+		private static string GuardarSinCambiarDeAlumno(FormRecogerDatos ventana, string alumnos, string datos, string modificado, string guardar, string valor)
+		{
+			DataGrid tabla = Ayuda.Campo<DataGrid>(ventana, alumnos);
+			string dni = tabla[0, 1].ToString();
+			Escribir(ventana, datos, "Nota", valor);
+			Ayuda.Poner(ventana, modificado, true);
+			Ayuda.Responder(DialogResult.No);
+			tabla.CurrentRowIndex = 1;
+			Application.DoEvents();
+			Ayuda.Click(ventana, guardar);
+			return Valores(dni);
+		}
+
+		[Fact]
+		public void SiNoSeCambiaDeAlumnoLosValoresSeGuardanParaElSuyo()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Assert.Equal("1=7", GuardarSinCambiarDeAlumno(ventana, "dataGrid1", "dataGridDatos", "modificado1", "buttonGuardar", "7"));
+				// Lo mismo en la pestaña Grupos
+				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
+				grupos.SelectedIndex = grupos.Items.IndexOf(2);
+				Assert.Equal("1=6", GuardarSinCambiarDeAlumno(ventana, "dataGrid2", "dataGridDatos2", "modificado2", "buttonGuardarG", "6"));
+			}
+		}
+
+		[Fact]
+		public void UnSubhitoBorradoMientrasTantoNoGuardaValores()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				// Borrado desde la ventana de hitos, con esta abierta
+				Ayuda.Sql("DELETE FROM Subhito WHERE id = 2");
+				Escribir(ventana, "dataGridDatos", "Memoria", "Bien");
+				Ayuda.Responder(DialogResult.OK);
+				Ayuda.Click(ventana, "buttonGuardar");
+				Assert.Equal("0", Ayuda.Valor("SELECT Count(*) FROM Superar"));
+			}
+		}
+
+		[Fact]
+		public void UnMiembroSinNombreRecibeElValorDeGrupo()
+		{
+			using (FormRecogerDatos ventana = Abrir())
+			{
+				Ayuda.Sql("UPDATE Alumno SET nombre = NULL WHERE dni = 'C'");
+				Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 1;
+				Ayuda.Campo<ComboBox>(ventana, "cbAsignaturas").SelectedIndex = 0;
+				Ayuda.Campo<ComboBox>(ventana, "cbHitos").SelectedIndex = 0;
+				Ayuda.Campo<TabControl>(ventana, "tabControl1").SelectedIndex = 1;
+				ComboBox grupos = Ayuda.Campo<ComboBox>(ventana, "cbNumeroGrupo");
+				grupos.SelectedIndex = grupos.Items.IndexOf(2);
+				Escribir(ventana, "dataGridDatos2", "Entrega", "10");
+				Ayuda.Click(ventana, "buttonGuardarG");
+				Assert.Equal("3=10", Valores("C"));
+				Assert.Equal("3=10", Valores("D"));
+			}
+		}
 	}
 }
