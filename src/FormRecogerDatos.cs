@@ -812,7 +812,7 @@ namespace WindowsApplication1
 			{
 			/* -----------CÓDIGO CEDIDO POR MEDIO--------------- */
 			
-				miAsig = miListaAsigs.BuscarAsignatura((string)cbAsignaturas.Text); //Buscamos la asignatura seleccionada
+				miAsig = miListaAsigs.BuscarAsignatura(cbAsignaturas.Text); //Buscamos la asignatura seleccionada
 				
 				// Vacía la variable que controla el cambio de datos en ambas pestañas
 				modificado1 = false;
@@ -835,7 +835,7 @@ namespace WindowsApplication1
 			} // hay modificados
 			else
 			{
-				miAsig = miListaAsigs.BuscarAsignatura((string)cbAsignaturas.Text); //Buscamos la asignatura seleccionada
+				miAsig = miListaAsigs.BuscarAsignatura(cbAsignaturas.Text); //Buscamos la asignatura seleccionada
 
 				//Llamada a las funciones para mostrar los datos correspondientes a la asignatura seleccionado
 				MostrarListaHitos();
@@ -1014,8 +1014,7 @@ namespace WindowsApplication1
 					System.Random Aleat = new System.Random();
 					// Random.Next excludes the upper bound. With 5 students, nume is 0 to 4, which
 					// are exactly the valid row indexes.
-					int nume1 = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numalumnos
-					int nume = nume1;
+					int nume = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numalumnos
 					
 					// CurrentRowIndex moves the cursor, and Select highlights the row. Setting the
 					// cursor raises dataGrid1_CurrentCellChanged, which may also reload values.
@@ -1051,8 +1050,7 @@ namespace WindowsApplication1
 						dataGrid1.UnSelect(i);
 					
 					System.Random Aleat = new System.Random();
-					int nume1 = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numalumnos
-					int nume = nume1;
+					int nume = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numalumnos
 					System.Console.Write(nume);
 					System.Console.Write("  ");
 					dataGrid1.CurrentRowIndex = nume;	// selecciono la fila resaltada
@@ -1182,11 +1180,10 @@ namespace WindowsApplication1
 						return;
 					}
 					System.Random Aleat = new System.Random();	// creamos el número aleatorio
-					int nume11 = Aleat.Next(0,acum);			// generamos el número entre 0 y nºdeitems
-					int nume1 = int.Parse(nume11.ToString());			// recogemos el número generado
+					int nume = Aleat.Next(0,acum);			// generamos el número entre 0 y nºdeitems
 					// Setting SelectedIndex raises cbNumeroGrupo_SelectedIndexChanged. That
 					// handler reloads the group's students before the code below runs.
-					cbNumeroGrupo.SelectedIndex = nume1;					// el indice seleccionado es el del número generado
+					cbNumeroGrupo.SelectedIndex = nume;					// el indice seleccionado es el del número generado
 					
 					//*************** LOGICA PERSONAL ********************
 				
@@ -1208,16 +1205,15 @@ namespace WindowsApplication1
 				{
 					int acum =  cbNumeroGrupo.Items.Count; //Recogemos el numero de grupos
 					System.Random Aleat = new System.Random();
-					int nume11 = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numgrupos
-					int nume1 = int.Parse(nume11.ToString());
-					System.Console.Write(nume1 + " ");
+					int nume = Aleat.Next(0,acum);		//sacamos un número entero entre 0 y numgrupos
+					System.Console.Write(nume + " ");
 					// With 0 groups, Next(0,0) returns 0, and SelectedIndex = 0 would throw. The
 					// check prevents that.
 					if (acum.Equals(0)) // si no se han encontrado grupos-> no hay grupos en esa asignatura y no hacemos nada
 						MessageBox.Show("No existen grupos        ","",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					else
 					{
-						cbNumeroGrupo.SelectedIndex = nume1;					// el indice seleccionado es el del número generado
+						cbNumeroGrupo.SelectedIndex = nume;					// el indice seleccionado es el del número generado
 					
 						//*************** LOGICA PERSONAL ********************
 				
@@ -1410,11 +1406,11 @@ namespace WindowsApplication1
 			{
 				// Si detectamos valores para subhitos de grupo en la tabla de alumno -> error. Les informamos y no recogemos los datos
 				// no guardamos los datos si el campo valor está vacío
-				string alcqsv =  miListaSubhitos.BuscarSubhito(dataGridDatos[i,0].ToString()).VerAlcance();
+				string alcance =  miListaSubhitos.BuscarSubhito(dataGridDatos[i,0].ToString()).VerAlcance();
 				
 				// Values of scope "grupo" may only be entered from the Grupos tab, where they are
 				// copied to every member. Empty cells of that scope are skipped silently.
-				if(alcqsv.Equals("grupo") && dataGridDatos[i,2].ToString() != "")
+				if(alcance.Equals("grupo") && dataGridDatos[i,2].ToString() != "")
 				{
 					MessageBox.Show("                                   El subhito " + dataGridDatos[i,0].ToString() + " tiene valores que afectan a un grupo.\nIntroduzca los datos desde la pestaña Grupos. Los datos nuevos referentes a este subhito no han sido almacenados.",
 						"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
