@@ -177,7 +177,7 @@ namespace WindowsApplication1
 				string dni;
 				while(i<gr.VerListaAlumnos().NumAlumnos())
 				{
-					lag=gr.VerListaAlumnos()as ListaAlumnosGrupo;
+					lag=gr.VerListaAlumnos();
 					dni=lag[i].VerDni();
 					oleDbSelectCommand1.CommandText = "INSERT INTO Formar (id, id_grupo, dni) VALUES ("+codfor+","+codgo+",?)";
 					// The same command object is reused for every row, so old parameters must be
@@ -209,11 +209,9 @@ namespace WindowsApplication1
 		/// Returns the group number of the student in the given subject, or 0 if none is found or
 		/// the query fails (the error is shown); with several matches the last row wins.
 		/// </summary>
-		public int buscargrupodealumno(String dni1, int codigo) 
+		public int buscargrupodealumno(String dni, int codigo) 
 		{
 			int numero = 0;
-			string dni = dni1;
-			int cod = codigo;
 			
 			try
 			{
@@ -223,7 +221,7 @@ namespace WindowsApplication1
 				System.Data.OleDb.OleDbCommand oleDbSelectCommand1 = this.con.conn().CreateCommand();
 				oleDbSelectCommand1.CommandText = "SELECT Grupo.numero "+
 					"FROM Grupo INNER JOIN Formar ON Grupo.id=Formar.id_grupo "+
-					"WHERE (((Grupo.codigo_asig)= "+cod+ ") AND ((Formar.dni)=?))";
+					"WHERE (((Grupo.codigo_asig)= "+codigo+ ") AND ((Formar.dni)=?))";
 				oleDbSelectCommand1.Parameters.Add(new System.Data.OleDb.OleDbParameter("dni", dni==null ? "" : dni));
 				System.Data.OleDb.OleDbDataReader dr1 = oleDbSelectCommand1.ExecuteReader(); 
 				while(dr1.Read())

@@ -141,7 +141,7 @@ namespace WindowsApplication1
         /// Constructor
         /// </summary>
         /// <param name="nombreHito">Nombre del hito</param>
-        /// <param name="codigo">Id del hito</param>
+        /// <param name="codigo">Código de la asignatura</param>
         public Hito(string nombreHito, int codigo)
         {
             nombre = nombreHito;
@@ -165,9 +165,9 @@ namespace WindowsApplication1
             return nombre;
         }
         /// <summary>
-        /// Consultar id del hito
+        /// Consultar código de la asignatura
         /// </summary>
-        /// <returns>Id del hito</returns>
+        /// <returns>Código de la asignatura</returns>
         public int VerCodigoAsig()
         {
             return codigoAsig;
